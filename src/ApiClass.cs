@@ -43,3 +43,14 @@ public class UserLeaderBoard
     public string Country { get; set; }
     public int Score { get; set; }
 }
+public class User
+{
+    public int UserId { get; set; }
+    public string UserName { get; set; }
+    public string Password { get; set; }
+    public string Mail { get; set; }
+    public string Country { get; set; }
+    public int Score { get; set; }
+    public int TotalMatch { get; set; }
+    public string Items { get; set; }
+}

@@ -258,7 +258,7 @@ public class UIControl : MonoBehaviour
 		TopPanel = GameObject.Find (UICompObj).GetComponent<UIComponents> ().TopPanel;//UIPanel
 		MenuBar = GameObject.Find (UICompObj).GetComponent<UIComponents> ().MenuBar;//UIPanel
 		Intro = GameObject.Find (UICompObj).GetComponent<UIComponents> ().Intro;//UIPanel
-		BraviRia = GameObject.Find (UICompObj).GetComponent<UIComponents> ().BraviRia;//UIPanel
+		BraviRia = GameObject.Find (UICompObj).GetComponent<UIComponents> ().RenralorStudio;//UIPanel
 		PuppetSoccer = GameObject.Find (UICompObj).GetComponent<UIComponents> ().PuppetSoccer;//UIPanel
 		PressButton1Right = GameObject.Find (UICompObj).GetComponent<UIComponents> ().PressButton1Right;//UnityEngine.GameObject
 		PressButton1Left = GameObject.Find (UICompObj).GetComponent<UIComponents> ().PressButton1Left;//UnityEngine.GameObject
