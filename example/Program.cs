@@ -23,15 +23,17 @@ public static class Program
         Print();
         while (!lines.IsCompleted)
         {
+            // a frame passes between two commands, as it does between two touches
             if (lines.TryTake(out string line))
             {
                 Console.WriteLine("> " + line);
                 Execute(line);
-                Scene.Run(1 / 60f);
                 Print();
             }
-            else Scene.Run(1 / 60f);
+            Scene.Run(1 / 60f);
         }
+        // the engine writes PlayerPrefs when the application quits
+        PlayerPrefs.Save();
     }
 
     /// <summary>Loads the scene and runs its first frame, where the characters stand on the ground.</summary>

@@ -1616,6 +1616,7 @@ public class UIControl : MonoBehaviour
 	public void Profile_Logout ()
 	{
 		PlayerPrefs.DeleteAll ();
+		DataIO.DelAll ();
 		PlayerPrefs.Save ();
 		Status (status.first);
 		Setting.first = true;
@@ -2030,8 +2031,8 @@ public class UIControl : MonoBehaviour
 			statisticSet ();
 			getUserColorForChars ();
 			Status (status.reged);
-			setPanel (Main);
 			getteduser = true;
+			setPanel (Main);
 			Setting.first = false;
 			// Resetting Day and Days to "0" means no reward branch in Day() matches on the next
 			// check. The streak counter then moves to 1 without adding score.
@@ -2419,14 +2420,14 @@ public class UIControl : MonoBehaviour
 			// inventory is applied once per session after sign-in, and itemset stops repeats.
 			if (InventoryIO.ReadItem ().Length > 0) {
 				for (int i = 0; i < InventoryIO.ReadItem().Length; i++) {
-					if (InventoryIO.ReadItem() [i] == 101) {
+					if (System.Array.IndexOf (InventoryIO.ReadItem (), 101) >= 0) {
 						ShowBuyAds = false;
 						NoBuyNoAds.SetActive (true);
 					} else {
 						ShowBuyAds = true;
 						NoBuyNoAds.SetActive (false);
 					}
-					if (InventoryIO.ReadItem() [i] == 102) {
+					if (System.Array.IndexOf (InventoryIO.ReadItem (), 102) >= 0) {
 						ShowBuyDouble = false;
 						NoBuyDouble.SetActive (true);
 						NoBuyDouble2.SetActive (false);

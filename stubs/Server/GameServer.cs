@@ -201,7 +201,7 @@ public class GameServer
     {
         var bot = new Dictionary<string, object>
         {
-            { "BotId", id }, { "BotName", Names[id % Names.Length] + id }, { "Country", Countries[id * 7 % Countries.Length] },
+            { "BotId", id }, { "BotName", BotName(id) }, { "Country", Countries[id * 7 % Countries.Length] },
             { "Score", stats[0] }, { "TotalMatch", stats[1] },
         };
         for (int k = 0; k < Parts.Length; k++)
@@ -211,6 +211,8 @@ public class GameServer
         }
         return Json(bot);
     }
+
+    public static string BotName(int id) => Names[id % Names.Length] + id;
 
     static string Json(object value) => JsonSerializer.Serialize(value);
 }
