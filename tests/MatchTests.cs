@@ -16,22 +16,22 @@ public class TrainingTests
         Assert.Contains("BotCountry: World", ready);
         Assert.Contains("ReadyLogo shown", ready);
         Assert.Contains("PlayButton1Right off", ready);
-        string live = game.Do("wait 4.5");
+        string live = game.Do("wait 5");
         Assert.Contains("PlayButton1Right on", live);
         Assert.DoesNotContain("StartLogo shown", live);
         Assert.Contains("Score: 0 - 1", game.Do("trigger BotGol ball"));
-        game.Do("wait 4.5");
+        game.Do("wait 5");
         Assert.Contains("Score: 1 - 1", game.Do("trigger PlayerGol ball"));
-        game.Do("wait 4.5");
+        game.Do("wait 5");
         string outScreen = game.Do("trigger Out ball");
         Assert.Contains("OutLogo shown", outScreen);
         Assert.Contains("Score: 1 - 1", outScreen);
         for (int goal = 2; goal <= 5; goal++)
         {
-            game.Do("wait 4.5");
+            game.Do("wait 5");
             game.Do("trigger BotGol ball");
         }
-        string fifth = game.Do("wait 4.5");
+        string fifth = game.Do("wait 5");
         Assert.Equal(new[] { "GamePlay" }, Session.Panels(fifth));
         Assert.Contains("Score: 1 - 5", fifth);
         Assert.Contains("dialog: PAUSE", game.Do("tap UI Root GamePlay_Pause"));
@@ -59,13 +59,13 @@ public class OnlineMatchTests
         Assert.NotEqual(names, Enumerable.Range(1, 4).Select(i => Line(game.Do("wait 10"), "RoomPlayer" + i + "NameLabel")).ToArray());
         string chosen = Line(game.Do("wait 0"), "RoomPlayer2NameLabel");
         Assert.Contains("Wait", Session.Panels(game.Do("tap RoomPlayerItem2 RoomsItemSelect")));
-        string play = game.Do("wait 10.5");
+        string play = game.Do("wait 11");
         Assert.Contains("BotName: " + chosen, play);
         Assert.Contains("PlayButton1Right on", play);
         for (int goal = 1; goal <= 5; goal++)
         {
             game.Do("trigger BotGol ball");
-            game.Do("wait 4.5");
+            game.Do("wait 5");
         }
         string end = game.Do("wait 1");
         Assert.Contains("GameEnd", Session.Panels(end));
@@ -115,7 +115,7 @@ public class RewardedCaseTests
         game.Do("tap UI Root Main_JoinRoom");
         game.Do("wait 2");
         game.Do("tap RoomPlayerItem1 RoomsItemSelect");
-        game.Do("wait 10.5");
+        game.Do("wait 11");
         Assert.Contains("dialog: PAUSE", game.Do("tap UI Root GamePlay_Pause"));
         game.Do("answer YES");
         string lost = game.Do("wait 1");

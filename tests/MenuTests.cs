@@ -84,20 +84,37 @@ public class RateUsTests
         File.WriteAllText(game.Prefs, File.ReadAllText(game.Prefs).Replace("\"count\":7", "\"count\":13"));
         game.Launch();
         Assert.DoesNotContain("dialog: Rate Us", game.Do("wait 11"));
+        game.Quit();
+        File.WriteAllText(game.Prefs, File.ReadAllText(game.Prefs).Replace("\"count\":14", "\"count\":20").Replace("\"rate\":\"true\"", "\"rate\":\"false\""));
+        game.Launch();
+        Assert.Contains("dialog: Rate Us", game.Do("wait 11"));
+        game.Do("answer DECLINED");
+        game.Quit();
+        Assert.Equal("true", (string)game.Pref("rate"));
     }
 }
 
 public class ConnectionTests
 {
     [Fact]
-    public void AStoppedServerBringsTheConnectionErrorAndGatedButtonsAnswerWithIt()
+    public void ALostConnectionEndsAnOnlineMatchAsAnEarlyExitAndGatedButtonsAnswerWithTheDialog()
     {
         using var game = new Session();
-        game.Registered("bob", "pw1");
+        Account bob = game.Registered("bob", "pw1", 20);
         game.Launch();
-        Assert.Contains("Main", Session.Panels(game.Do("wait 11")));
+        game.Do("wait 11");
+        game.Do("tap UI Root Main_JoinRoom");
+        game.Do("wait 2");
+        game.Do("tap RoomPlayerItem3 RoomsItemSelect");
+        Assert.Equal(new[] { "GamePlay" }, Session.Panels(game.Do("wait 11")));
         game.Server.Stop();
         Assert.Contains("dialog: Connection Error", game.Do("wait 6"));
+        game.Do("answer OK");
+        string lost = game.Do("wait 1");
+        Assert.Contains("GameEnd", Session.Panels(lost));
+        Assert.Contains("GameEnd_Score: -5", lost);
+        Assert.Contains("LostLogo shown", lost);
+        Assert.Contains("dialog: Connection Error", game.Do("tap UI Root GameEnd_Rematch"));
         Assert.Contains("Main", Session.Panels(game.Do("answer OK")));
         Assert.Contains("dialog: Connection Error", game.Do("tap UI Root Main_JoinRoom"));
     }
