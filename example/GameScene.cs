@@ -131,7 +131,7 @@ public static class GameScene
         if (type == typeof(GameObject)) go.SetActive(ShownAtStart.Contains(name) || name.StartsWith("RoomPlayerItem"));
         else widget = typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(go, null);
         if (PanelOf.TryGetValue(field ?? name, out string panel))
-            Widgets.Add((name, UI == null ? null : (UIPanel)typeof(UIComponents).GetField(panel)?.GetValue(UI), widget));
+            Widgets.Add((name, (UIPanel)typeof(UIComponents).GetField(panel).GetValue(UI), widget));
         return widget;
     }
 

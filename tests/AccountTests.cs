@@ -10,9 +10,7 @@ public class SignUpTests
     {
         using var game = new Session();
         game.Server.Accounts.Add(new Account { UserId = 1, UserName = "bob", Password = "x", Mail = "bob@mail.com" });
-        game.Launch();
-        game.Do("wait 11");
-        game.Do("answer REMIND");
+        game.MainAsGuest();
         Assert.Contains("dialog: SignUp or SignIn", game.Do("tap UI Root Main_JoinRoom"));
         Assert.Contains("SignUp", Session.Panels(game.Do("answer YES")));
         game.Do("type SignUpUsername alice");
@@ -51,9 +49,7 @@ public class SignInTests
     {
         using var game = new Session();
         game.Server.Accounts.Add(new Account { UserId = 1, UserName = "bob", Password = "pw1", Mail = "bob@mail.com", Score = 42, TotalMatch = 3 });
-        game.Launch();
-        game.Do("wait 11");
-        game.Do("answer REMIND");
+        game.MainAsGuest();
         game.Do("tap UI Root MenuBar_Profile");
         game.Do("answer YES");
         Assert.Contains("SignIn", Session.Panels(game.Do("tap UI Root SignUp_SignInButton")));

@@ -7,9 +7,7 @@ public class TrainingTests
     public void TrainingCountsGoalsIgnoresOutsGoesPastFiveAndPausesToMain()
     {
         using var game = new Session();
-        game.Launch();
-        game.Do("wait 11");
-        game.Do("answer REMIND");
+        game.MainAsGuest();
         string ready = game.Do("tap UI Root Main_Training");
         Assert.Equal(new[] { "GamePlay" }, Session.Panels(ready));
         Assert.Contains("BotName: BOT", ready);
@@ -112,10 +110,7 @@ public class RewardedCaseTests
         Account bob = game.Registered("bob", "pw1", 10);
         game.Launch();
         game.Do("wait 11");
-        game.Do("tap UI Root Main_JoinRoom");
-        game.Do("wait 2");
-        game.Do("tap RoomPlayerItem1 RoomsItemSelect");
-        game.Do("wait 11");
+        game.JoinRoom(1);
         Assert.Contains("dialog: PAUSE", game.Do("tap UI Root GamePlay_Pause"));
         game.Do("answer YES");
         string lost = game.Do("wait 1");

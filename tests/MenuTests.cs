@@ -9,9 +9,7 @@ public class LeaderboardTests
     public void AGuestGetsTheRegisterDialogAndAnAccountSeesTheServersTopScores()
     {
         using var game = new Session();
-        game.Launch();
-        game.Do("wait 11");
-        game.Do("answer REMIND");
+        game.MainAsGuest();
         Assert.Contains("dialog: SignUp or SignIn", game.Do("tap UI Root MenuBar_Leaderboard"));
         game.Do("answer NO");
         game.Quit();
@@ -37,9 +35,7 @@ public class SettingsTests
     public void SettingsTogglesAreStoredFollowedByTheMusicAndKeptOverARestart()
     {
         using var game = new Session();
-        game.Launch();
-        game.Do("wait 11");
-        game.Do("answer REMIND");
+        game.MainAsGuest();
         string settings = game.Do("tap UI Root MenuBar_Settings");
         Assert.Contains("CheckMarkMusic shown", settings);
         Assert.Contains("CheckMarkSFX shown", settings);
@@ -103,10 +99,7 @@ public class ConnectionTests
         Account bob = game.Registered("bob", "pw1", 20);
         game.Launch();
         game.Do("wait 11");
-        game.Do("tap UI Root Main_JoinRoom");
-        game.Do("wait 2");
-        game.Do("tap RoomPlayerItem3 RoomsItemSelect");
-        Assert.Equal(new[] { "GamePlay" }, Session.Panels(game.Do("wait 11")));
+        Assert.Equal(new[] { "GamePlay" }, Session.Panels(game.JoinRoom(3)));
         game.Server.Stop();
         Assert.Contains("dialog: Connection Error", game.Do("wait 6"));
         game.Do("answer OK");
@@ -126,9 +119,7 @@ public class NavigationTests
     public void EachNavigationButtonOpensItsPanel()
     {
         using var game = new Session();
-        game.Launch();
-        game.Do("wait 11");
-        game.Do("answer REMIND");
+        game.MainAsGuest();
         Assert.Contains("MenuBar", Session.Panels(game.Do("tap UI Root TopPanel_Menu")));
         Assert.DoesNotContain("MenuBar", Session.Panels(game.Do("key Menu")));
         string who = game.Do("tap UI Root MenuBar_Who");

@@ -47,6 +47,23 @@ public sealed class Session : IDisposable
         return ReadScreen();
     }
 
+    /// <summary>A first launch, past the intro and the rate dialog.</summary>
+    public void MainAsGuest()
+    {
+        Launch();
+        Do("wait 11");
+        Do("answer REMIND");
+    }
+
+    /// <summary>From Main, an online match against the opponent in that room, once it is live.</summary>
+    public string JoinRoom(int room)
+    {
+        Do("tap UI Root Main_JoinRoom");
+        Do("wait 2");
+        Do("tap RoomPlayerItem" + room + " RoomsItemSelect");
+        return Do("wait 11");
+    }
+
     public string Do(string command)
     {
         game.StandardInput.WriteLine(command);
