@@ -1900,7 +1900,7 @@ public class UIControl : MonoBehaviour
 			// The ApiMessage slots are filled by GameUser. As this class reads them, 1 means the
 			// request is still running, 2 means success and 3 means failure. This loop waits until
 			// none of the watched slots is 1.
-			while (GameUser.ApiMessage [2] == 1 || GameUser.ApiMessage [17] == 1 || GameUser.ApiMessage [11] == 1 || GameUser.ApiMessage [1] == 1) {
+			while (GameUser.ApiMessage [2] == 1 || GameUser.ApiMessage [17] == 1 || GameUser.ApiMessage [11] == 1 || GameUser.ApiMessage [1] == 1 || GameUser.ApiMessage [3] == 1 || GameUser.ApiMessage [4] == 1) {
 				yield return null;
 			}
 			// Failure in any of these slots sends the player back to the sign-up form and marks
@@ -1916,7 +1916,9 @@ public class UIControl : MonoBehaviour
 				Status (status.anonim);
 				ApiButtonOn = true;//rooma girme vb butonlarinin pasivligini cozuyor
 			} else {
+				GameUser.UpdateClass ();
 				getteduser = true;
+				Setting.first = false;
 				setDefaultColor ();
 				Status (status.reged);
 				statisticSet ();
@@ -2352,6 +2354,7 @@ public class UIControl : MonoBehaviour
 			createRoomBack = false;
 			setPanel (TimeOut);
 		}
+		waittime = true;
 	}
 	private IEnumerator CaseClick ()
 	{
@@ -2451,7 +2454,7 @@ public class UIControl : MonoBehaviour
 		}
 		/*WAITING*/
 		if (Wait.alpha == 1 && waittime) {
-			// waittime is cleared here so the check is started only once while Wait stays visible.
+			// waittime is cleared here so only one check runs at a time; WaitTimeCheck sets it back.
 			waittime = false;
 			StartCoroutine (WaitTimeCheck ());//wait animasyonunda gecmesi gereken zaman OK
 		}

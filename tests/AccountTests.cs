@@ -39,6 +39,12 @@ public class SignUpTests
         Assert.Contains("Total: 0", main);
         Account alice = game.Server.Accounts.Single(a => a.UserName == "alice");
         Assert.Equal(("secret1", "alice@mail.com", "Turkey"), (alice.Password, alice.Mail, alice.Country));
+        // the session's saves go to the new account
+        game.Do("tap UI Root MenuBar_Profile");
+        game.Do("type ProfileMail alice2@mail.com");
+        game.Do("tap UI Root Profile_Save");
+        game.Do("wait 1");
+        Assert.Equal("alice2@mail.com", alice.Mail);
     }
 }
 

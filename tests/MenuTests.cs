@@ -146,14 +146,16 @@ public class WaitWatchdogTests
     public void AWaitPanelLeftFor21SecondsBringsTimeOutWhoseOkGoesToMainOrSignUp()
     {
         using var game = new Session();
-        game.Launch();
+        game.MainAsGuest();
         Assert.Contains("SignUp", Session.Panels(game.Do("tap UI Root Timeout_Ok")));
-        game.Quit();
-
-        // signed in, then the server takes the requests and never answers: the rooms never come
-        game.Registered("bob", "pw1");
-        game.Launch();
-        Assert.Contains("Main", Session.Panels(game.Do("wait 11")));
+        game.Do("type SignUpUsername bob");
+        game.Do("type SignUpPassword pw1");
+        game.Do("type SignUpMail bob@mail.com");
+        game.Do("toggle UserAgreement");
+        Assert.Contains("Wait", Session.Panels(game.Do("tap UI Root SignUp_SignUpButton")));
+        Assert.Contains("Main", Session.Panels(game.Do("wait 2")));
+        // once the sign-up's Wait check is over, the server takes the requests and never answers
+        game.Do("wait 20");
         game.Server.Stop();
         var silent = new TcpListener(IPAddress.Loopback, game.Server.Port);
         silent.Start();
