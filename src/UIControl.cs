@@ -2475,6 +2475,10 @@ public class UIControl : MonoBehaviour
 		}
 		if (Input.GetKeyDown (KeyCode.W))
 			setPanel (SignUp);
+		if (Input.GetKeyDown (KeyCode.Escape) && exitbutton) {
+			exitbutton = false;
+			ExitDialog ();
+		}
 		/* MENU BUTTON*/	
 	}
 	/*UPDATE/*/	

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using Xunit;
@@ -164,5 +165,23 @@ public class WaitWatchdogTests
         Assert.Contains("TimeOuT", Session.Panels(game.Do("wait 3")));
         Assert.Contains("Main", Session.Panels(game.Do("tap UI Root Timeout_Ok")));
         silent.Stop();
+    }
+}
+
+public class ExitDialogTests
+{
+    [Fact]
+    public void TheBackKeyAsksOnceAtATimeNoClosesItAndYesQuits()
+    {
+        using var game = new Session();
+        game.MainAsGuest();
+        const string exit = "dialog: EXIT ? | Do you want to exit the game?";
+        Assert.Contains(exit, game.Do("key Escape"));
+        Assert.DoesNotContain("dialog:", game.Do("answer NO"));
+        game.Do("key Escape");
+        Assert.Single(game.Do("key Escape").Split('\n'), line => line.Trim() == exit);
+        string quit = game.Do("answer YES");
+        Assert.Contains("application quit", quit);
+        Assert.DoesNotContain("dialog:", quit);
     }
 }

@@ -64,7 +64,7 @@ namespace UnityEngine
         public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
     }
 
-    public enum KeyCode { I, T, U, W, Y, Menu }
+    public enum KeyCode { I, T, U, W, Y, Menu, Escape }
 
     /// <summary>Key edges are set by the host and last one frame.</summary>
     public static class Input
