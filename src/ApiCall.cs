@@ -213,7 +213,8 @@ public class ApiCall : MonoBehaviour
         ApiMsg.ERegister = www.error;
         if (www.error == null)
         {
-            
+            ApiMsg.Api[0] = Default.API_FINISH;
+            ApiMsg.Api[2] = Default.API_FINISH;
             if (www.text == "false")
             {
                 ApiMsg.Api[0] = Default.API_FAIL;
@@ -226,8 +227,6 @@ public class ApiCall : MonoBehaviour
                 ApiMsg.Api[10] = Default.API_FINISH;
                 Token();
             }
-            ApiMsg.Api[0] = Default.API_FINISH;
-            ApiMsg.Api[2] = Default.API_FINISH;
         }
         else
         {
@@ -371,7 +370,7 @@ public class ApiCall : MonoBehaviour
         ApiMsg.Api[0] = Default.API_RUNNING;
         ApiMsg.Api[13] = Default.API_RUNNING;
         yield return www;
-        ApiMsg.EMatch = www.error;
+        ApiMsg.EMatchBot = www.error;
         if (www.error == null)
         {
             ApiMsg.Api[0] = Default.API_FINISH;
@@ -487,9 +486,9 @@ public class ApiCall : MonoBehaviour
             _country = jdata["country"].ToString();
             DataIO.AddStr(UserKeys.Country, _country);
             DataIO.DataSave();
-            Register();
             ApiMsg.Api[0] = Default.API_FINISH;
-            ApiMsg.Api[1] = Default.API_FAIL;
+            ApiMsg.Api[1] = Default.API_FINISH;
+            Register();
         }
         else
         {
@@ -497,8 +496,6 @@ public class ApiCall : MonoBehaviour
             ApiMsg.Api[1] = Default.API_FAIL;
             ApiMsg.message = "Country not Found. ApiCall Stopped.";
         }
-        ApiMsg.Api[0] = Default.API_STOP;
-        ApiMsg.Api[1] = Default.API_STOP;
     }
 
     private IEnumerator EInternet(WWW www)
@@ -524,7 +521,7 @@ public class ApiCall : MonoBehaviour
 
 internal static class ApiEndPoints
 {
-    public static string host = "http://game-backend.example/";
+    public static string host = "https://game-backend.example/";
 
     public static string getuser = "Api/User/";
 

@@ -11,6 +11,7 @@ public static class ApiMsg
     public static string EUpdate;
     public static string EScore;
     public static string EMatch;
+    public static string EMatchBot;
     public static string EGetUser;
     public static string EScoreBot;
     public static string EGetBot;

@@ -17,10 +17,10 @@ static class ColorIO
     /// </summary>
     public static void StructToDisc(Color clr, int Char, typePlayer type)
     {
-        a = clr.a.ToString();
-        r = clr.r.ToString();
-        g = clr.g.ToString();
-        b = clr.b.ToString();
+        a = clr.a.ToString("0.#########");
+        r = clr.r.ToString("0.#########");
+        g = clr.g.ToString("0.#########");
+        b = clr.b.ToString("0.#########");
 
         PlayerPrefs.SetString(aKey + Char.ToString() + type.ToString(), a);
         PlayerPrefs.SetString(rKey + Char.ToString() + type.ToString(), r);
@@ -101,10 +101,10 @@ static class ColorIO
 
     public static void StructToDisc(Color clr, int Char, typeBot type)
     {
-        a = clr.a.ToString();
-        r = clr.r.ToString();
-        g = clr.g.ToString();
-        b = clr.b.ToString();
+        a = clr.a.ToString("0.#########");
+        r = clr.r.ToString("0.#########");
+        g = clr.g.ToString("0.#########");
+        b = clr.b.ToString("0.#########");
 
         PlayerPrefs.SetString(aKey + Char.ToString() + type.ToString(), a);
         PlayerPrefs.SetString(rKey + Char.ToString() + type.ToString(), r);

@@ -303,6 +303,7 @@ public class Controller : MonoBehaviour
         if (goalOn == true)
         {
             goalOn = false;
+            outOn = false;
             if (BotGoal == true)
             {
                 playerscore++;
@@ -366,8 +367,8 @@ public class Controller : MonoBehaviour
         {
             Char.HairPlayer2[i].GetComponent<SpriteRenderer>().color = char2Hair;
         }
-        Char.EyeSablon1.GetComponent<SpriteRenderer>().color = char1Eye;
-        Char.EyeSablon2.GetComponent<SpriteRenderer>().color = char2Eye;
+        Char.EyePlayer1.GetComponent<SpriteRenderer>().color = char1Eye;
+        Char.EyePlayer2.GetComponent<SpriteRenderer>().color = char2Eye;
 
         for (int i = 0; i < Char.SkinSablon1.Length; i++)
         {
@@ -653,7 +654,7 @@ public class Controller : MonoBehaviour
         yield return new WaitForSeconds(2f);
 
         // Only named opponents end at 5 goals. Against "BOT" the match goes on past 5, so neither
-        // condition ends it here. After EndGame, goalOn stays false.
+        // condition ends it here. After EndGame, goalOn and outOn stay false.
         if (playerscore == 5 || botscore == 5)
         {
             if(WhoBot.name != "BOT")
@@ -684,6 +685,7 @@ public class Controller : MonoBehaviour
         PauseButton.isEnabled = true;
 
         audios[10].Stop();
+        outOn = true;
         goalOn = true;
 
         botControl.active = true;

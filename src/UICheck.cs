@@ -82,6 +82,7 @@ public class UICheck : MonoBehaviour {
                 Setting.Music = false;
               music = false;
                 audios[4].Stop();
+                audios[9].Stop();
             }
             else
             {

@@ -643,10 +643,10 @@ public class UIControl : MonoBehaviour
 		//bot
 		//hair
 		for (int i = 0; i < tempChar.HairBot1.Length; i++) {
-			tempChar.HairSablon1 [i].GetComponent<SpriteRenderer>().color = a1;
+			tempChar.HairBot1 [i].GetComponent<SpriteRenderer>().color = a1;
 		}
 		for (int i = 0; i < tempChar.HairBot2.Length; i++) {
-			tempChar.HairSablon2 [i].GetComponent<SpriteRenderer>().color = a2;
+			tempChar.HairBot2 [i].GetComponent<SpriteRenderer>().color = a2;
 		}//eye
 		tempChar.EyeBot1.GetComponent<SpriteRenderer>().color = b1;
 		tempChar.EyeBot2.GetComponent<SpriteRenderer>().color = b2;//skin
@@ -888,7 +888,7 @@ public class UIControl : MonoBehaviour
 	{
 		// The regex is not anchored, so it only needs a letter or digit directly before an @, then
 		// a dot later on. For example, "a@b." passes.
-		string regx = "[a-z0-9A-z]@[a-zA-z0-9 ]*[.]";
+		string regx = "[a-z0-9A-Z]@[a-zA-Z0-9 ]*[.]";
 		Match Match = Regex.Match (Email, regx);
 		if (Match.Success) {
 			return true;
@@ -899,7 +899,7 @@ public class UIControl : MonoBehaviour
 	private bool PasswordControl (string Email)
 	{
 		// This passes when at least one letter or digit appears anywhere in the input.
-		string regx = "[a-z0-9A-z]";
+		string regx = "[a-z0-9A-Z]";
 		Match Match = Regex.Match (Email, regx);
 		if (Match.Success) {
 			return true;
@@ -909,7 +909,7 @@ public class UIControl : MonoBehaviour
 	}
 	private bool UsernameControl (string Email)
 	{
-		string regx = "[a-z0-9A-z]";
+		string regx = "[a-z0-9A-Z]";
 		Match Match = Regex.Match (Email, regx);
 		if (Match.Success) {
 			return true;
@@ -937,7 +937,7 @@ public class UIControl : MonoBehaviour
 			Locket3.SetActive (true);
 		} else if (user.Score < 20000 && user.Score >= 4000) {
 			Locket2.SetActive (true);
-		} else if (user.Score < 50000 && user.Score >= 20000) {
+		} else if (user.Score >= 20000) {
 			Locket1.SetActive (true);
 		}
 		Statistics.alpha = 1;
@@ -1361,11 +1361,12 @@ public class UIControl : MonoBehaviour
 				audios [0].Play ();
 			}
 			if (!conerror) {
+				JoinRoomCount = 0;
 				StartCoroutine (waitJoinRoom ());//OK
 			} else {
 				ConnError ();
 			}
-		} else {
+		} else if (!getteduser) {
 			FirstRegisterPopUp ();
 			ApiButtonOn = true;
 		}
@@ -1384,7 +1385,7 @@ public class UIControl : MonoBehaviour
 			} else {
 				ConnError ();
 			}
-		} else {
+		} else if (!getteduser) {
 			FirstRegisterPopUp ();
 			ApiButtonOn = true;
 		}
@@ -1650,6 +1651,7 @@ public class UIControl : MonoBehaviour
 				audios [0].Play ();
 			}
 			if (!conerror) {
+				JoinRoomCount = 0;
 				StartCoroutine (waitJoinRoom ());
 			} else {
 				ConnError ();
@@ -1785,7 +1787,7 @@ public class UIControl : MonoBehaviour
 				ConnError ();
 			}
 			ApiButtonOn = false;
-		} else {
+		} else if (!getteduser) {
 			FirstRegisterPopUp ();
 			ApiButtonOn = true;
 		}
@@ -2062,7 +2064,7 @@ public class UIControl : MonoBehaviour
 		while (GameUser.ApiMessage [5] == 1) {
 			yield return null;
 		}
-		// On failure the old name and password are written back and saved, so the server and the
+		// On failure the old name, password and mail are written back and saved, so the server and the
 		// local state agree again.
 		if (GameUser.ApiMessage [10] == 3) {
 			ProfileUsername.isSelected = true;
@@ -2076,6 +2078,7 @@ public class UIControl : MonoBehaviour
 			ProfileMail.isSelected = false;
 			GameUser.UserName = user.Username;
 			GameUser.Password = user.Password;
+			GameUser.Mail = user.Mail;
 			GameUser.Save ();
 			while (GameUser.ApiMessage [5] == 1) {
 				yield return null;

@@ -18,6 +18,8 @@ public class TrainingTests
         Assert.Contains("PlayButton1Right on", live);
         Assert.DoesNotContain("StartLogo shown", live);
         Assert.Contains("Score: 0 - 1", game.Do("trigger BotGol ball"));
+        // a ball that runs out in the goal's pause starts no second restart
+        Assert.DoesNotContain("OutLogo shown", game.Do("trigger Out ball"));
         game.Do("wait 5");
         Assert.Contains("Score: 1 - 1", game.Do("trigger PlayerGol ball"));
         game.Do("wait 5");
@@ -63,9 +65,11 @@ public class OnlineMatchTests
         for (int goal = 1; goal <= 5; goal++)
         {
             game.Do("trigger BotGol ball");
+            game.Do("trigger Out ball");
             game.Do("wait 5");
         }
         string end = game.Do("wait 1");
+        Assert.Contains("nothing with tag ball is in play", game.Do("trigger BotGol ball"));
         Assert.Contains("GameEnd", Session.Panels(end));
         Assert.Contains("GameEnd_MatchScore: 0 - 5", end);
         Assert.Contains("GameEnd_Score: 5", end);

@@ -50,11 +50,15 @@ public class CustomizeTests
         Scene.Run(0.1f);
         Assert.Equal(new Color(1, 1, 0), Worn(chars.BootSablon2[1]));
         Assert.Equal(green, Worn(chars.TsirtSablon1[0]));
+        Program.Execute("toggle Eye");
+        Program.Execute("pick 0 1 1");
+        Scene.Run(0.1f);
 
         Program.Execute("tap UI Root MenuBar_Main");
         Program.Execute("tap UI Root Main_Training");
         Assert.Equal(green, Worn(chars.TsirtPlayer1[0]));
         Assert.Equal(new Color(1, 1, 0), Worn(chars.BootPlayer2[0]));
+        Assert.Equal(new Color(0, 1, 1), Worn(chars.EyePlayer2));
         Program.Execute("tap UI Root GamePlay_Pause");
         Program.Execute("answer YES");
     }
