@@ -106,7 +106,7 @@ public class Controller : MonoBehaviour
 
     BotInteligence botControl;
     
-    public Settings settting;
+    public Settings setting;
 
     /// <summary>
     /// Runs before Start. It adds ApiCall and GameUser here, and it caches the character components
@@ -114,7 +114,7 @@ public class Controller : MonoBehaviour
     /// </summary>
     void Awake()
     {
-        settting = new Settings();
+        setting = new Settings();
         gameObject.AddComponent<ApiCall>();
         gameObject.AddComponent<GameUser>();
 
@@ -325,7 +325,7 @@ public class Controller : MonoBehaviour
     /// A ball going out restarts play from kickoff with no change to the score. The outOn gate
     /// keeps repeated calls from starting stacked coroutines.
     /// </summary>
-    public void AferOut()
+    public void AfterOut()
     {
         if (outOn == true)
         {
@@ -596,7 +596,7 @@ public class Controller : MonoBehaviour
     /// </summary>
     IEnumerator StartGameCounter()
     {
-        if(settting.Music == true)
+        if(setting.Music == true)
         {
             audios[10].Play();
         }
@@ -644,7 +644,7 @@ public class Controller : MonoBehaviour
         PlayButton1Right.isEnabled = false;
         PlayButton2Left.isEnabled = false;
         PlayButton2Right.isEnabled = false;
-        if (settting.Music == true)
+        if (setting.Music == true)
         {
             audios[10].Play();
         }
@@ -708,7 +708,7 @@ public class Controller : MonoBehaviour
         PlayButton2Right.isEnabled = false;
 
         goalOn = false;
-        if (settting.Music == true)
+        if (setting.Music == true)
         {
             audios[10].Play();
         }

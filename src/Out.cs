@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Out-of-bounds trigger. The ball calls AferOut; Player and Bot colliders go back to fixed start
+/// Out-of-bounds trigger. The ball calls AfterOut; Player and Bot colliders go back to fixed start
 /// points and are reset.
 /// </summary>
 public class Out : MonoBehaviour {
@@ -20,7 +20,7 @@ public class Out : MonoBehaviour {
     {
         if (col.tag == "ball")
         {
-            controller.AferOut();
+            controller.AfterOut();
         }
         else if(col.tag == "Player")
         {

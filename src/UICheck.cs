@@ -63,7 +63,7 @@ public class UICheck : MonoBehaviour {
         // Both UIControl and Controller hold this same instance, so later toggles reach them
         // without another assignment.
         GameObject.Find("UI Root").GetComponent<UIControl>().Setting = Setting;
-        GameObject.Find("dontdestroy").GetComponent<Controller>().settting = Setting;
+        GameObject.Find("dontdestroy").GetComponent<Controller>().setting = Setting;
     }
 
 
