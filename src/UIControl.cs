@@ -564,51 +564,51 @@ public class UIControl : MonoBehaviour
 	private void getUserColorForChars ()
 	{
 		CharsInfo tempChar = GameObject.Find ("Chars").GetComponent<CharsInfo> ();
-		Color a1 = ColorIO.StringToStruct (ColorIO.DiscToString (1, typePlayer.Hair));
-		Color a2 = ColorIO.StringToStruct (ColorIO.DiscToString (2, typePlayer.Hair));
-		Color b1 = ColorIO.StringToStruct (ColorIO.DiscToString (1, typePlayer.Eye));
-		Color b2 = ColorIO.StringToStruct (ColorIO.DiscToString (2, typePlayer.Eye));
-		Color c1 = ColorIO.StringToStruct (ColorIO.DiscToString (1, typePlayer.Skin));
-		Color c2 = ColorIO.StringToStruct (ColorIO.DiscToString (2, typePlayer.Skin));
-		Color d1 = ColorIO.StringToStruct (ColorIO.DiscToString (1, typePlayer.TShirt));
-		Color d2 = ColorIO.StringToStruct (ColorIO.DiscToString (2, typePlayer.TShirt));
-		Color e1 = ColorIO.StringToStruct (ColorIO.DiscToString (1, typePlayer.Short));
-		Color e2 = ColorIO.StringToStruct (ColorIO.DiscToString (2, typePlayer.Short));
-		Color f1 = ColorIO.StringToStruct (ColorIO.DiscToString (1, typePlayer.Boot));
-		Color f2 = ColorIO.StringToStruct (ColorIO.DiscToString (2, typePlayer.Boot));
+		Color char1Hair = ColorIO.StringToStruct (ColorIO.DiscToString (1, typePlayer.Hair));
+		Color char2Hair = ColorIO.StringToStruct (ColorIO.DiscToString (2, typePlayer.Hair));
+		Color char1Eye = ColorIO.StringToStruct (ColorIO.DiscToString (1, typePlayer.Eye));
+		Color char2Eye = ColorIO.StringToStruct (ColorIO.DiscToString (2, typePlayer.Eye));
+		Color char1Skin = ColorIO.StringToStruct (ColorIO.DiscToString (1, typePlayer.Skin));
+		Color char2Skin = ColorIO.StringToStruct (ColorIO.DiscToString (2, typePlayer.Skin));
+		Color char1Tshirt = ColorIO.StringToStruct (ColorIO.DiscToString (1, typePlayer.TShirt));
+		Color char2Tshirt = ColorIO.StringToStruct (ColorIO.DiscToString (2, typePlayer.TShirt));
+		Color char1Short = ColorIO.StringToStruct (ColorIO.DiscToString (1, typePlayer.Short));
+		Color char2Short = ColorIO.StringToStruct (ColorIO.DiscToString (2, typePlayer.Short));
+		Color char1Boot = ColorIO.StringToStruct (ColorIO.DiscToString (1, typePlayer.Boot));
+		Color char2Boot = ColorIO.StringToStruct (ColorIO.DiscToString (2, typePlayer.Boot));
 		//player
 		//hair
 		for (int i = 0; i < tempChar.HairSablon1.Length; i++) {
-			tempChar.HairSablon1 [i].GetComponent<SpriteRenderer>().color = a1;
+			tempChar.HairSablon1 [i].GetComponent<SpriteRenderer>().color = char1Hair;
 		}
 		for (int i = 0; i < tempChar.HairSablon2.Length; i++) {
-			tempChar.HairSablon2 [i].GetComponent<SpriteRenderer>().color = a2;
+			tempChar.HairSablon2 [i].GetComponent<SpriteRenderer>().color = char2Hair;
 		}//eye
-		tempChar.EyeSablon1.GetComponent<SpriteRenderer>().color = b1;
-		tempChar.EyeSablon2.GetComponent<SpriteRenderer>().color = b2;//skin
+		tempChar.EyeSablon1.GetComponent<SpriteRenderer>().color = char1Eye;
+		tempChar.EyeSablon2.GetComponent<SpriteRenderer>().color = char2Eye;//skin
 		for (int i = 0; i < tempChar.SkinSablon1.Length; i++) {
-			tempChar.SkinSablon1 [i].GetComponent<SpriteRenderer>().color = c1;
+			tempChar.SkinSablon1 [i].GetComponent<SpriteRenderer>().color = char1Skin;
 		}
 		for (int i = 0; i < tempChar.SkinSablon2.Length; i++) {
-			tempChar.SkinSablon2 [i].GetComponent<SpriteRenderer>().color = c2;
+			tempChar.SkinSablon2 [i].GetComponent<SpriteRenderer>().color = char2Skin;
 		}//tshirt
 		for (int i = 0; i < tempChar.TsirtSablon1.Length; i++) {
-			tempChar.TsirtSablon1 [i].GetComponent<SpriteRenderer>().color = d1;
+			tempChar.TsirtSablon1 [i].GetComponent<SpriteRenderer>().color = char1Tshirt;
 		}
 		for (int i = 0; i < tempChar.TsirtSablon2.Length; i++) {
-			tempChar.TsirtSablon2 [i].GetComponent<SpriteRenderer>().color = d2;
+			tempChar.TsirtSablon2 [i].GetComponent<SpriteRenderer>().color = char2Tshirt;
 		}//short
 		for (int i = 0; i < tempChar.ShortSablon1.Length; i++) {
-			tempChar.ShortSablon1 [i].GetComponent<SpriteRenderer>().color = e1;
+			tempChar.ShortSablon1 [i].GetComponent<SpriteRenderer>().color = char1Short;
 		}
 		for (int i = 0; i < tempChar.ShortSablon2.Length; i++) {
-			tempChar.ShortSablon2 [i].GetComponent<SpriteRenderer>().color = e2;
+			tempChar.ShortSablon2 [i].GetComponent<SpriteRenderer>().color = char2Short;
 		}//boot
 		for (int i = 0; i < tempChar.BootSablon1.Length; i++) {
-			tempChar.BootSablon1 [i].GetComponent<SpriteRenderer>().color = f1;
+			tempChar.BootSablon1 [i].GetComponent<SpriteRenderer>().color = char1Boot;
 		}
 		for (int i = 0; i < tempChar.BootSablon2.Length; i++) {
-			tempChar.BootSablon2 [i].GetComponent<SpriteRenderer>().color = f2;
+			tempChar.BootSablon2 [i].GetComponent<SpriteRenderer>().color = char2Boot;
 		}//player
 		// The user colours are reloaded from storage so they match what was just applied to the
 		// sprites.
@@ -628,51 +628,51 @@ public class UIControl : MonoBehaviour
 	private void getBotColorForChars ()
 	{
 		CharsInfo tempChar = GameObject.Find ("Chars").GetComponent<CharsInfo> ();
-		Color a1 = ColorIO.StringToStruct (ColorIO.DiscToString (1, typeBot.Hair));
-		Color a2 = ColorIO.StringToStruct (ColorIO.DiscToString (2, typeBot.Hair));
-		Color b1 = ColorIO.StringToStruct (ColorIO.DiscToString (1, typeBot.Eye));
-		Color b2 = ColorIO.StringToStruct (ColorIO.DiscToString (2, typeBot.Eye));
-		Color c1 = ColorIO.StringToStruct (ColorIO.DiscToString (1, typeBot.Skin));
-		Color c2 = ColorIO.StringToStruct (ColorIO.DiscToString (2, typeBot.Skin));
-		Color d1 = ColorIO.StringToStruct (ColorIO.DiscToString (1, typeBot.TShirt));
-		Color d2 = ColorIO.StringToStruct (ColorIO.DiscToString (2, typeBot.TShirt));
-		Color e1 = ColorIO.StringToStruct (ColorIO.DiscToString (1, typeBot.Short));
-		Color e2 = ColorIO.StringToStruct (ColorIO.DiscToString (2, typeBot.Short));
-		Color f1 = ColorIO.StringToStruct (ColorIO.DiscToString (1, typeBot.Boot));
-		Color f2 = ColorIO.StringToStruct (ColorIO.DiscToString (2, typeBot.Boot));
+		Color char1Hair = ColorIO.StringToStruct (ColorIO.DiscToString (1, typeBot.Hair));
+		Color char2Hair = ColorIO.StringToStruct (ColorIO.DiscToString (2, typeBot.Hair));
+		Color char1Eye = ColorIO.StringToStruct (ColorIO.DiscToString (1, typeBot.Eye));
+		Color char2Eye = ColorIO.StringToStruct (ColorIO.DiscToString (2, typeBot.Eye));
+		Color char1Skin = ColorIO.StringToStruct (ColorIO.DiscToString (1, typeBot.Skin));
+		Color char2Skin = ColorIO.StringToStruct (ColorIO.DiscToString (2, typeBot.Skin));
+		Color char1Tshirt = ColorIO.StringToStruct (ColorIO.DiscToString (1, typeBot.TShirt));
+		Color char2Tshirt = ColorIO.StringToStruct (ColorIO.DiscToString (2, typeBot.TShirt));
+		Color char1Short = ColorIO.StringToStruct (ColorIO.DiscToString (1, typeBot.Short));
+		Color char2Short = ColorIO.StringToStruct (ColorIO.DiscToString (2, typeBot.Short));
+		Color char1Boot = ColorIO.StringToStruct (ColorIO.DiscToString (1, typeBot.Boot));
+		Color char2Boot = ColorIO.StringToStruct (ColorIO.DiscToString (2, typeBot.Boot));
 		//bot
 		//hair
 		for (int i = 0; i < tempChar.HairBot1.Length; i++) {
-			tempChar.HairBot1 [i].GetComponent<SpriteRenderer>().color = a1;
+			tempChar.HairBot1 [i].GetComponent<SpriteRenderer>().color = char1Hair;
 		}
 		for (int i = 0; i < tempChar.HairBot2.Length; i++) {
-			tempChar.HairBot2 [i].GetComponent<SpriteRenderer>().color = a2;
+			tempChar.HairBot2 [i].GetComponent<SpriteRenderer>().color = char2Hair;
 		}//eye
-		tempChar.EyeBot1.GetComponent<SpriteRenderer>().color = b1;
-		tempChar.EyeBot2.GetComponent<SpriteRenderer>().color = b2;//skin
+		tempChar.EyeBot1.GetComponent<SpriteRenderer>().color = char1Eye;
+		tempChar.EyeBot2.GetComponent<SpriteRenderer>().color = char2Eye;//skin
 		for (int i = 0; i < tempChar.SkinBot1.Length; i++) {
-			tempChar.SkinBot1 [i].GetComponent<SpriteRenderer>().color = c1;
+			tempChar.SkinBot1 [i].GetComponent<SpriteRenderer>().color = char1Skin;
 		}
 		for (int i = 0; i < tempChar.SkinBot2.Length; i++) {
-			tempChar.SkinBot2 [i].GetComponent<SpriteRenderer>().color = c2;
+			tempChar.SkinBot2 [i].GetComponent<SpriteRenderer>().color = char2Skin;
 		}//tshirt
 		for (int i = 0; i < tempChar.TsirtBot1.Length; i++) {
-			tempChar.TsirtBot1 [i].GetComponent<SpriteRenderer>().color = d1;
+			tempChar.TsirtBot1 [i].GetComponent<SpriteRenderer>().color = char1Tshirt;
 		}
 		for (int i = 0; i < tempChar.TsirtBot2.Length; i++) {
-			tempChar.TsirtBot2 [i].GetComponent<SpriteRenderer>().color = d2;
+			tempChar.TsirtBot2 [i].GetComponent<SpriteRenderer>().color = char2Tshirt;
 		}//short
 		for (int i = 0; i < tempChar.ShortBot1.Length; i++) {
-			tempChar.ShortBot1 [i].GetComponent<SpriteRenderer>().color = e1;
+			tempChar.ShortBot1 [i].GetComponent<SpriteRenderer>().color = char1Short;
 		}
 		for (int i = 0; i < tempChar.ShortBot2.Length; i++) {
-			tempChar.ShortBot2 [i].GetComponent<SpriteRenderer>().color = e2;
+			tempChar.ShortBot2 [i].GetComponent<SpriteRenderer>().color = char2Short;
 		}//boot
 		for (int i = 0; i < tempChar.BootBot1.Length; i++) {
-			tempChar.BootBot1 [i].GetComponent<SpriteRenderer>().color = f1;
+			tempChar.BootBot1 [i].GetComponent<SpriteRenderer>().color = char1Boot;
 		}
 		for (int i = 0; i < tempChar.BootBot2.Length; i++) {
-			tempChar.BootBot2 [i].GetComponent<SpriteRenderer>().color = f2;
+			tempChar.BootBot2 [i].GetComponent<SpriteRenderer>().color = char2Boot;
 		}//bot
 	}
 	/*USER INFORMATION*/
@@ -896,21 +896,21 @@ public class UIControl : MonoBehaviour
 			return false;
 		}
 	}
-	private bool PasswordControl (string Email)
+	private bool PasswordControl (string Password)
 	{
 		// This passes when at least one letter or digit appears anywhere in the input.
 		string regx = "[a-z0-9A-Z]";
-		Match Match = Regex.Match (Email, regx);
+		Match Match = Regex.Match (Password, regx);
 		if (Match.Success) {
 			return true;
 		} else {
 			return false;
 		}
 	}
-	private bool UsernameControl (string Email)
+	private bool UsernameControl (string Username)
 	{
 		string regx = "[a-z0-9A-Z]";
-		Match Match = Regex.Match (Email, regx);
+		Match Match = Regex.Match (Username, regx);
 		if (Match.Success) {
 			return true;
 		} else {
@@ -1231,10 +1231,10 @@ public class UIControl : MonoBehaviour
 	public void SignUp_SignUpButton ()
 	{//OK Works
 		if (ApiButtonOn) {
-			bool a = false;
-			bool b = false;
-			bool c = false;
-			bool d = false;
+			bool agreed = false;
+			bool usernameOk = false;
+			bool passwordOk = false;
+			bool mailOk = false;
 			if (Setting.SFX) {
 				audios [0].Play ();
 			}
@@ -1242,15 +1242,15 @@ public class UIControl : MonoBehaviour
 			// flags stay false and nothing is sent.
 			if (SignUpUsername.value != null && SignUpUsername.value != string.Empty && SignUpPassword.value != null && SignUpPassword.value != string.Empty && SignUpMail.value != null && SignUpMail.value != string.Empty) {
 				if (UserAgreement.value) {
-					a = true;
+					agreed = true;
 				} else {
 					AgreementLabel.color = Color.red;
-					a = false;
+					agreed = false;
 				}
 				if (UsernameControl (SignUpUsername.value)) {
-					b = true;
+					usernameOk = true;
 				} else {
-					b = false;
+					usernameOk = false;
 					// activeTextColor is set while the input counts as selected and the selection
 					// is then dropped. Update turns the colour back to white once the player
 					// selects the field again.
@@ -1259,27 +1259,27 @@ public class UIControl : MonoBehaviour
 					SignUpUsername.isSelected = false;
 				}
 				if (PasswordControl (SignUpPassword.value)) {
-					c = true;
+					passwordOk = true;
 				} else {
-					c = false;
+					passwordOk = false;
 					SignUpPassword.isSelected = true;
 					SignUpPassword.activeTextColor = Color.red;
 					SignUpPassword.isSelected = false;
 				}
 				if (EmailControl (SignUpMail.value)) {
-					d = true;
+					mailOk = true;
 				} else {
-					d = false;
+					mailOk = false;
 					SignUpMail.isSelected = true;
 					SignUpMail.activeTextColor = Color.red;
 					SignUpMail.isSelected = false;
 				}
 			}
-			if (a && b && c && d) {
-				a = false;
-				b = false;
-				c = false;
-				d = false;
+			if (agreed && usernameOk && passwordOk && mailOk) {
+				agreed = false;
+				usernameOk = false;
+				passwordOk = false;
+				mailOk = false;
 				// The lock blocks double submissions. SignUpEnum clears it again on both success
 				// and failure.
 				ApiButtonOn = false;
@@ -1313,33 +1313,33 @@ public class UIControl : MonoBehaviour
 	public void SignIn_SignInButton ()
 	{//OK Works
 		if (ApiButtonOn) {
-			bool a = false;
-			bool b = false;
+			bool usernameOk = false;
+			bool passwordOk = false;
 			if (Setting.SFX) {
 				audios [0].Play ();
 			}
 			if (SignInUsername.value != string.Empty && SignInUsername.value != string.Empty && SignInPassword.value != null && SignInPassword.value != string.Empty) {
 				if (UsernameControl (SignInUsername.value)) {
-					a = true;
+					usernameOk = true;
 				} else {
-					a = false;
+					usernameOk = false;
 					SignInUsername.isSelected = true;
 					SignInUsername.activeTextColor = Color.red;
 					SignInUsername.isSelected = false;
 				}
 				if (PasswordControl (SignInPassword.value)) {
-					b = true;
+					passwordOk = true;
 				} else {
-					b = false;
+					passwordOk = false;
 					SignInPassword.isSelected = true;
 					SignInPassword.activeTextColor = Color.red;
 					SignInPassword.isSelected = false;
 				}
 			}
 			// Sign-in is not attempted while the last connection check failed.
-			if (a && b && !conerror) {
-				a=false;
-				b=false;
+			if (usernameOk && passwordOk && !conerror) {
+				usernameOk=false;
+				passwordOk=false;
 				ApiButtonOn = false;
 				Login ();
 			}
