@@ -1892,22 +1892,21 @@ public class UIControl : MonoBehaviour
 			GameUser.Password = user.Password;
 			GameUser.Mail = user.Mail;
 			GameUser.CreateUser ();
-			// Every slot is reset to 0 before the request starts. A leftover 1 or 3 from an
-			// earlier call would otherwise stall the wait loop or fake a failure.
+			// Every slot is reset to stopped before the request starts. A leftover running or failed
+			// state from an earlier call would otherwise stall the wait loop or fake a failure.
 			for (int i = 0; i < GameUser.ApiMessage.Length; i++) {
-				GameUser.ApiMessage [i] = 0;
+				GameUser.ApiMessage [i] = Default.API_STOP;
 			}//user infolari doldurulur
 			setPanel (Wait);
 			yield return new WaitForSeconds (1f);
-			// The ApiMessage slots are filled by GameUser. As this class reads them, 1 means the
-			// request is still running, 2 means success and 3 means failure. This loop waits until
-			// none of the watched slots is 1.
-			while (GameUser.ApiMessage [2] == 1 || GameUser.ApiMessage [17] == 1 || GameUser.ApiMessage [11] == 1 || GameUser.ApiMessage [1] == 1 || GameUser.ApiMessage [3] == 1 || GameUser.ApiMessage [4] == 1) {
+			// The ApiMessage slots are filled through GameUser with the Default states. This loop
+			// waits until none of the watched slots is still running.
+			while (GameUser.ApiMessage [2] == Default.API_RUNNING || GameUser.ApiMessage [17] == Default.API_RUNNING || GameUser.ApiMessage [11] == Default.API_RUNNING || GameUser.ApiMessage [1] == Default.API_RUNNING || GameUser.ApiMessage [3] == Default.API_RUNNING || GameUser.ApiMessage [4] == Default.API_RUNNING) {
 				yield return null;
 			}
 			// Failure in any of these slots sends the player back to the sign-up form and marks
 			// the device anonymous, so the next launch does not try a registered sign-in.
-			if (GameUser.ApiMessage [2] == 3 || GameUser.ApiMessage [10] == 3 || GameUser.ApiMessage [17] == 3 || GameUser.ApiMessage [11] == 3 || GameUser.ApiMessage [1] == 3) {
+			if (GameUser.ApiMessage [2] == Default.API_FAIL || GameUser.ApiMessage [10] == Default.API_FAIL || GameUser.ApiMessage [17] == Default.API_FAIL || GameUser.ApiMessage [11] == Default.API_FAIL || GameUser.ApiMessage [1] == Default.API_FAIL) {
 				setPanel (SignUp);//signup paneline dondurulur
 				SignUpUsername.isSelected = true; 
 				SignUpUsername.activeTextColor = Color.red;
@@ -1939,20 +1938,20 @@ public class UIControl : MonoBehaviour
 	private IEnumerator SignInEnum ()
 	{
 		for (int i = 0; i < GameUser.ApiMessage.Length; i++) {
-			GameUser.ApiMessage [i] = 0;
+			GameUser.ApiMessage [i] = Default.API_STOP;
 		}//user infolari doldurulur
 		GameUser.CreateUser ();
 		// Waiting on Intro.alpha as well keeps the result from replacing the intro logos. The Wait
 		// panel is only shown once the intro has finished.
-		while (GameUser.ApiMessage [3] == 1 || GameUser.ApiMessage [17] == 1 || Intro.alpha==1) {
+		while (GameUser.ApiMessage [3] == Default.API_RUNNING || GameUser.ApiMessage [17] == Default.API_RUNNING || Intro.alpha==1) {
 			if(intro){
 				setPanel (Wait);
 			}
 			yield return null;
 		}
-		// Slot 3 equal to 2 means the sign-in succeeded. Only this branch sets up the daily reward
+		// Slot 3 finished means the sign-in succeeded. Only this branch sets up the daily reward
 		// check through DayStart.
-		if (GameUser.ApiMessage [3] == 2) {
+		if (GameUser.ApiMessage [3] == Default.API_FINISH) {
 			user.Username = GameUser.UserName;
 			user.Password = GameUser.Password;
 			user.Mail = GameUser.Mail;
@@ -2005,15 +2004,15 @@ public class UIControl : MonoBehaviour
 	{
 		setPanel(Wait);
 		for (int i = 0; i < GameUser.ApiMessage.Length; i++) {
-			GameUser.ApiMessage [i] = 0;
+			GameUser.ApiMessage [i] = Default.API_STOP;
 		}//user infolari doldurulur
 		GameUser.Login ();
-		while (GameUser.ApiMessage [3] == 1 || GameUser.ApiMessage [4] == 1 || GameUser.ApiMessage [17] == 1) {
+		while (GameUser.ApiMessage [3] == Default.API_RUNNING || GameUser.ApiMessage [4] == Default.API_RUNNING || GameUser.ApiMessage [17] == Default.API_RUNNING) {
 			yield return null;
 		}
 		// Any failed slot returns the player to sign-in with both fields marked red, and resets
 		// the device to the anonymous state.
-		if (GameUser.ApiMessage [3] == 3 || GameUser.ApiMessage [4] == 3 || GameUser.ApiMessage [17] == 3) {
+		if (GameUser.ApiMessage [3] == Default.API_FAIL || GameUser.ApiMessage [4] == Default.API_FAIL || GameUser.ApiMessage [17] == Default.API_FAIL) {
 			SignInUsername.isSelected = true; 
 			SignInUsername.activeTextColor = Color.red;
 			SignInUsername.isSelected = false; 
@@ -2048,7 +2047,7 @@ public class UIControl : MonoBehaviour
 	private IEnumerator UpdateProfile ()
 	{
 		for (int i = 0; i < GameUser.ApiMessage.Length; i++) {
-			GameUser.ApiMessage [i] = 0;
+			GameUser.ApiMessage [i] = Default.API_STOP;
 		}//user infolari doldurulur
 		setPanel (Wait);
 		if (ProfileUsername.value != string.Empty) {
@@ -2061,12 +2060,12 @@ public class UIControl : MonoBehaviour
 			GameUser.Mail = ProfileMail.value;
 		}
 		GameUser.Save ();
-		while (GameUser.ApiMessage [5] == 1) {
+		while (GameUser.ApiMessage [5] == Default.API_RUNNING) {
 			yield return null;
 		}
 		// On failure the old name, password and mail are written back and saved, so the server and the
 		// local state agree again.
-		if (GameUser.ApiMessage [10] == 3) {
+		if (GameUser.ApiMessage [10] == Default.API_FAIL) {
 			ProfileUsername.isSelected = true;
 			ProfileUsername.activeTextColor = Color.red;
 			ProfileUsername.isSelected = false;
@@ -2080,7 +2079,7 @@ public class UIControl : MonoBehaviour
 			GameUser.Password = user.Password;
 			GameUser.Mail = user.Mail;
 			GameUser.Save ();
-			while (GameUser.ApiMessage [5] == 1) {
+			while (GameUser.ApiMessage [5] == Default.API_RUNNING) {
 				yield return null;
 			}
 		} else {
@@ -2106,7 +2105,7 @@ public class UIControl : MonoBehaviour
 		BotPool.GetBots (botids);
 		// This waits until the bot request is no longer pending and botstate has passed 3, meaning
 		// all four bots have arrived. Both counters are reset below for the next request.
-		while(ApiMsg.Api[6]==1||Apicall.botstate <=3){
+		while(ApiMsg.Api[6]==Default.API_RUNNING||Apicall.botstate <=3){
 			yield return null;
 		}
 		ApiButtonOn = true;//rooma girme vb butonlarinin pasivligini cozuyor
@@ -2162,7 +2161,7 @@ public class UIControl : MonoBehaviour
 		botids [2] = Random.Range (2, 1010);
 		botids [3] = Random.Range (2, 1010);
 		BotPool.GetBots (botids);
-		while(ApiMsg.Api[6]==1||Apicall.botstate <=3){
+		while(ApiMsg.Api[6]==Default.API_RUNNING||Apicall.botstate <=3){
 			yield return null;
 		}
 		ApiButtonOn = true;//rooma girme vb butonlarinin pasivligini cozuyor
@@ -2188,10 +2187,10 @@ public class UIControl : MonoBehaviour
 	private IEnumerator InternetEnum ()
 	{
 		GameUser.Internet ();//start the game
-		while (GameUser.ApiMessage [12] == 1) {
+		while (GameUser.ApiMessage [12] == Default.API_RUNNING) {
 			yield return null;
 		}
-		if (GameUser.ApiMessage [12] == 3) {
+		if (GameUser.ApiMessage [12] == Default.API_FAIL) {
 			// The error dialog is shown only when the state changes from connected to failed, not
 			// on every failed poll.
 			if (!conerror) {
@@ -2209,16 +2208,16 @@ public class UIControl : MonoBehaviour
 	private IEnumerator Top50Enum ()
 	{
 		for (int i = 0; i < GameUser.ApiMessage.Length; i++) {
-			GameUser.ApiMessage [i] = 0;
+			GameUser.ApiMessage [i] = Default.API_STOP;
 		}
 		setPanel (Wait);//wait paneli gelir
 		Apicall.LiderBoard ();
-		while (ApiMsg.Api [14] == 1) {
+		while (ApiMsg.Api [14] == Default.API_RUNNING) {
 			yield return null;
 		}
 		// Only a success code fills the rows. Otherwise the panel opens with whatever it showed
 		// before.
-		if (ApiMsg.Api [14] == 2) {
+		if (ApiMsg.Api [14] == Default.API_FINISH) {
 			// Fifty leaderboard rows are filled. If fewer users come back, reading past the end
 			// throws, and the catch blanks the rest of the rows.
 			for (int i = 0; i < 50; i++) {
@@ -2241,7 +2240,7 @@ public class UIControl : MonoBehaviour
 	private IEnumerator EndGameEnum ()
 	{
 		for (int i = 0; i < GameUser.ApiMessage.Length; i++) {
-			GameUser.ApiMessage [i] = 0;
+			GameUser.ApiMessage [i] = Default.API_STOP;
 		}
 		// The case button is offered only while an AdColony ad is ready, because pressing it calls
 		// AdColonyShow.
@@ -2302,7 +2301,7 @@ public class UIControl : MonoBehaviour
 			GameUser.Save ();
 			// Slots 7 and 8 are the save requests. The end panel waits for them so the statistics
 			// reflect the saved score.
-			while (ApiMsg.Api [7] == 1 || ApiMsg.Api [8] == 1) {
+			while (ApiMsg.Api [7] == Default.API_RUNNING || ApiMsg.Api [8] == Default.API_RUNNING) {
 				yield return null;
 			}
 			statisticSet ();
@@ -2322,7 +2321,7 @@ public class UIControl : MonoBehaviour
 	private IEnumerator DailyEnum ()
 	{
 		Apicall.Date ();
-		while (ApiMsg.Api [16] == 1) {
+		while (ApiMsg.Api [16] == Default.API_RUNNING) {
 			yield return null;
 		}
 		Day ();
@@ -2362,7 +2361,7 @@ public class UIControl : MonoBehaviour
 	private IEnumerator CaseClick ()
 	{
 		for (int i = 0; i < GameUser.ApiMessage.Length; i++) {
-			GameUser.ApiMessage [i] = 0;
+			GameUser.ApiMessage [i] = Default.API_STOP;
 		}
 		setPanel (Wait);//wait paneli gelir
 		// After the rewarded ad: a zero difference adds 2 points.
@@ -2386,7 +2385,7 @@ public class UIControl : MonoBehaviour
 		GameUser.Save ();
 		// The case button is hidden only after the save finishes, so it cannot be used twice on
 		// the same match.
-		while (ApiMsg.Api [7] == 1) {
+		while (ApiMsg.Api [7] == Default.API_RUNNING) {
 			yield return null;
 		}
 		Case.SetActive (false);
