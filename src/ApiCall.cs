@@ -436,8 +436,7 @@ public class ApiCall : MonoBehaviour
         yield return www;
         if (www.error == null)
         {
-            Date nDate = new Date();
-            nDate = JsonMapper.ToObject<Date>(www.text);
+            Date nDate = JsonMapper.ToObject<Date>(www.text);
             GameObject.Find("UI Root").GetComponent<UIControl>().date = nDate;
             ApiMsg.Api[0] = Default.API_FINISH;
             ApiMsg.Api[16] = Default.API_FINISH;

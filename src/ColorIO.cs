@@ -81,9 +81,9 @@ static class ColorIO
         {
             // Alpha is always forced to 1; the stored alpha is ignored.
             _Color.a = 1;
-            _Color.r = float.Parse((ColorString[1]));
-            _Color.g = float.Parse((ColorString[2]));
-            _Color.b = float.Parse((ColorString[3]));
+            _Color.r = float.Parse(ColorString[1]);
+            _Color.g = float.Parse(ColorString[2]);
+            _Color.b = float.Parse(ColorString[3]);
         }
         catch (System.Exception)
         {

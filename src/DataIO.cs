@@ -54,18 +54,14 @@ public class DataIO
 
     public static void DataSave()
     {
-        int _value;
-        string _str;
         foreach (var item in DataInt.Keys)
         {
-            _value = DataInt[item];
-            PlayerPrefs.SetInt(item, _value);
+            PlayerPrefs.SetInt(item, DataInt[item]);
         }
 
         foreach (var item in DataStr.Keys)
         {
-            _str = DataStr[item];
-            PlayerPrefs.SetString(item, _str);
+            PlayerPrefs.SetString(item, DataStr[item]);
         }
         PlayerPrefs.Save();
     }

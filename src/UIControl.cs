@@ -349,8 +349,7 @@ public class UIControl : MonoBehaviour
 		ApiButtonOn = true;
 		dayOn = false;
 		waittime = true;
-		string apigame = "dontdestroy";
-		Apicall = GameObject.Find (apigame).GetComponent<ApiCall> ();//API call control instance
+		Apicall = GameObject.Find ("dontdestroy").GetComponent<ApiCall> ();//API call control instance
 		/*RATE*/
 		if (PlayerPrefs.GetInt ("count") == 0) {
 			PlayerPrefs.SetInt ("count", 1);//android
@@ -1681,7 +1680,7 @@ public class UIControl : MonoBehaviour
 		// Rating and declining both store "true", which stops the launch prompt. Choosing later
 		// keeps it coming.
 		PlayerPrefs.SetString ("rate", "true");//android
-		Application.OpenURL ("market://details?id=" + GooglePlayBundle);//android
+		Application.OpenURL (rateUrl + GooglePlayBundle);//android
 		setPanel (Main);
 	}
 	public void RateUs_Later ()
